@@ -1,0 +1,69 @@
+using System;
+using System.Diagnostics;
+using System.Diagnostics.Tracing;
+
+namespace Ixvevo.Bridge.Logging
+{
+    [EventSource(Name = "Ixvevo-Bridge-ApplicationHelper", Guid = "{99C6F8CE-20DD-4FC8-9647-9B25DA10F751}")]
+    public sealed class ApplicationHelperEventSource : EventSource, IHsaEventSource
+    {
+        private static Lazy<ApplicationHelperEventSource> log =
+                new Lazy<ApplicationHelperEventSource>(
+                    delegate {
+                        return new ApplicationHelperEventSource(); });
+
+        private ApplicationHelperEventSource()
+        {
+        }
+
+        public static ApplicationHelperEventSource Log
+        {
+            get { return log.Value; }
+        }
+
+        private string clientId;
+        public string ClientId { get => "debug"; }
+        #region NonEvent
+        [NonEvent]
+        public void Info(string message)
+        {
+            this.Info(message, this.ClientId);
+        }
+
+        [NonEvent]
+        public void Warn(string message)
+        {
+            this.Warn(message, this.ClientId);
+        }
+
+        [NonEvent]
+        public void Error(string message)
+        {
+            this.Error(message, this.ClientId);
+        }
+        #endregion
+
+        #region private
+        [Event(1, Level = EventLevel.Informational)]
+        private void Info(string message, string clientId)
+        {
+            if (this.IsEnabled()) this.WriteEvent(1, message, clientId);
+            if (Debugger.IsAttached) { }
+        }
+
+        [Event(2, Level = EventLevel.Warning)]
+        private void Warn(string message, string clientId)
+        {
+            if (IsEnabled()) WriteEvent(2, message, clientId);
+            if (Debugger.IsAttached) { }
+        }
+
+        [Event(3, Level = EventLevel.Error)]
+        private void Error(string message, string clientId)
+        {
+            if (IsEnabled()) WriteEvent(3, message, ClientId);
+            if (Debugger.IsAttached) { }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Diagnostics;
+using System.Diagnostics.Tracing;
+
+namespace Ixvevo.Bridge.Logging
+{
+    [EventSource(Name = "Ixvevo-Bridge-Omen", Guid = "{8163364D-47D7-4752-992A-FF4BEAE83367}")]
+    public sealed class OmenEventSource : EventSource, IHsaEventSource
+    {
+        private static Lazy<OmenEventSource> log =
+                new Lazy<OmenEventSource>(
+                    delegate {
+                        return new OmenEventSource(); });
+
+        private OmenEventSource()
+        {
+        }
+
+        public static OmenEventSource Log
+        {
+            get { return log.Value; }
+        }
+
+        private string clientId;
+        public string ClientId { get => "debug"; }
+        #region NonEvent
+        [NonEvent]
+        public void Info(string message)
+        {
+            this.Info(message, this.ClientId);
+        }
+
+        [NonEvent]
+        public void Warn(string message)
+        {
+            this.Warn(message, this.ClientId);
+        }
+
+        [NonEvent]
+        public void Error(string message)
+        {
+            this.Error(message, this.ClientId);
+        }
+        #endregion
+
+        #region private
+        [Event(1, Level = EventLevel.Informational)]
+        private void Info(string message, string clientId)
+        {
+            if (this.IsEnabled()) this.WriteEvent(1, message, clientId);
+            if (Debugger.IsAttached) { }
+        }
+
+        [Event(2, Level = EventLevel.Warning)]
+        private void Warn(string message, string clientId)
+        {
+            if (IsEnabled()) WriteEvent(2, message, clientId);
+            if (Debugger.IsAttached) { }
+        }
+
+        [Event(3, Level = EventLevel.Error)]
+        private void Error(string message, string clientId)
+        {
+            if (IsEnabled()) WriteEvent(3, message, clientId);
+            if (Debugger.IsAttached) { }
+        }
+        #endregion
+    }
+}
