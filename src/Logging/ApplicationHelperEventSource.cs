@@ -48,21 +48,21 @@ namespace Ixvevo.Bridge.Logging
         private void Info(string message, string clientId)
         {
             if (this.IsEnabled()) this.WriteEvent(1, message, clientId);
-            if (Debugger.IsAttached) { }
+            if (Debugger.IsAttached) { Debugger.Log(0, null, $"{Constants.VsOutputInfo} {message}{Environment.NewLine}"); }
         }
 
         [Event(2, Level = EventLevel.Warning)]
         private void Warn(string message, string clientId)
         {
             if (IsEnabled()) WriteEvent(2, message, clientId);
-            if (Debugger.IsAttached) { }
+            if (Debugger.IsAttached) { Debugger.Log(0, null, $"{Constants.VsOutputWarn} {message}{Environment.NewLine}"); }
         }
 
         [Event(3, Level = EventLevel.Error)]
         private void Error(string message, string clientId)
         {
             if (IsEnabled()) WriteEvent(3, message, ClientId);
-            if (Debugger.IsAttached) { }
+            if (Debugger.IsAttached) { Debugger.Log(0, null, $"{Constants.VsOutputError} {message}{Environment.NewLine}"); }
         }
         #endregion
     }
